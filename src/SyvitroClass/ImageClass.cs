@@ -1,0 +1,32 @@
+using System.Drawing;
+using System.Net;
+using System.IO;
+
+namespace ModelsLib.SyvitroClass
+{
+    /// <summary>
+    /// 和图片相关的方法
+    /// </summary>
+    class ImageClass
+    {
+        #region 模型库预览缩率图方法（加载缩略图像）
+        /// <summary>
+        /// URL转换为img。
+        /// </summary>
+        /// <param name="url">图片地址</param>
+        /// <returns>img</returns>
+        public Image UrlToImage(string url)
+        {
+            using (WebClient wb = new WebClient())//利用WebClient去请求图片
+            {
+                byte[] bt = wb.DownloadData(url);
+                using (MemoryStream stream = new MemoryStream(bt))
+                {
+                    Image img = Image.FromStream(stream);
+                    return img;
+                }
+            }
+        } 
+        #endregion
+    }
+}
