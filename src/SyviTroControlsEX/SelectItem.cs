@@ -1,4 +1,3 @@
-using ModelsControlsLib;
 
 namespace ModelsLib.SyviTroControlsEX
 {

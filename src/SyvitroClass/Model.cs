@@ -84,10 +84,10 @@ namespace ModelsLib.SyvitroClass
             {
 
                 string name = Path.GetFileNameWithoutExtension(File);
-                CompoundFile cf = new CompoundFile(File);
-                CFStream stream = cf.RootStorage.GetStream("\x0005DocumentSummaryInformation");
-                byte[] bFilePart = stream.GetData();
-                cf.Close();
+                RootStorage cf = RootStorage.OpenRead(File);
+                CfbStream stream = cf.OpenStream("\x0005DocumentSummaryInformation");
+                byte[] bFilePart = new BinaryReader(stream).ReadBytes((int)stream.Length);
+                cf.Dispose();
 
                 string Hex = ByteToString(bFilePart);
 
@@ -337,10 +337,10 @@ namespace ModelsLib.SyvitroClass
                 this.path = filePath;
 
 
-                CompoundFile cf = new CompoundFile(filePath);
-                CFStream stream = cf.RootStorage.GetStream("\x0005DocumentSummaryInformation");
-                byte[] bFilePart = stream.GetData();
-                cf.Close();
+                RootStorage cf = RootStorage.OpenRead(filePath);
+                CfbStream stream = cf.OpenStream("\x0005DocumentSummaryInformation");
+                byte[] bFilePart = new BinaryReader(stream).ReadBytes((int)stream.Length);
+                cf.Dispose();
                 string Hex = ByteToString(bFilePart);
                 List<string> list = GetRegexStr(HexToStr(Hex));
                 if (list.Count > 0)

@@ -7,7 +7,6 @@ using Newtonsoft.Json.Linq;
 using System.Security.Cryptography;
 using ModelsLib.SyviTroControlsEX;
 using ModelsLib.SyvitroClass;
-using ModelsControlsLib;
 
 namespace ModelsLib.SyvitroClass
 {
