@@ -7,15 +7,26 @@ using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using ModelsLib.SyvitroClass;
+using ModelsLib.SyviTroControlsEX;
 using OpenMcdf;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ModelsLib.Tests
 {
     /// <summary>
-    /// 测试环境：资源文件夹设置、新数据库与在线服务替身，每个测试进程准备一次，进程结束时复原
+    /// 所有测试共用一个环境，依次运行
+    /// </summary>
+    [CollectionDefinition("App")]
+    public class AppCollection : ICollectionFixture<AppFixture> { }
+
+    public class AppFixture : IDisposable
+    {
+        public AppFixture() { App.Start(); }
+        public void Dispose() { App.Stop(); }
+    }
+
+    /// <summary>
+    /// 测试环境：资源文件夹设置、新数据库与在线服务替身，测试开始时准备，结束时复原
     /// </summary>
     static class App
     {
@@ -23,12 +34,12 @@ namespace ModelsLib.Tests
         public static string Temp;
         public static string DataFile => Path.Combine(Application.StartupPath, "Data", "data.db");
         static Process host;
+        static object saved;
 
         public static void Start()
         {
-            if (Temp != null) return;
             Temp = Path.Combine(Path.GetTempPath(), "ModelsLibTests" + Guid.NewGuid().ToString("N"));
-            object saved = Registry.GetValue(Key, "resourcePath", null);
+            saved = Registry.GetValue(Key, "resourcePath", null);
             Registry.SetValue(Key, "resourcePath", Path.Combine(Temp, "Resource"));
             if (File.Exists(DataFile)) File.Delete(DataFile);
             new StartupSettings();
@@ -41,16 +52,20 @@ namespace ModelsLib.Tests
             host.ErrorDataReceived += (s, e) => { };
             host.BeginErrorReadLine();
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + host.StandardOutput.ReadLine());
+        }
 
-            AppDomain.CurrentDomain.ProcessExit += (s, e) =>
-            {
-                host.Kill();
-                if (saved == null)
-                    Registry.CurrentUser.OpenSubKey(@"SOFTWARE\SyviTro", true).DeleteValue("resourcePath");
-                else
-                    Registry.SetValue(Key, "resourcePath", saved);
-                Directory.Delete(Temp, true);
-            };
+        /// <summary>
+        /// 停止在线服务替身，复原资源文件夹设置，删除测试文件与数据库
+        /// </summary>
+        public static void Stop()
+        {
+            host.Kill();
+            if (saved == null)
+                Registry.CurrentUser.OpenSubKey(@"SOFTWARE\SyviTro", true).DeleteValue("resourcePath");
+            else
+                Registry.SetValue(Key, "resourcePath", saved);
+            Directory.Delete(Temp, true);
+            File.Delete(DataFile);
         }
 
         /// <summary>
@@ -63,8 +78,8 @@ namespace ModelsLib.Tests
                 foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     ParameterInfo[] ps = m.GetParameters();
-                    if (m.Name == method && ps.Length == args.Length
-                        && Array.TrueForAll(ps, p => args[p.Position] == null || p.ParameterType.IsInstanceOfType(args[p.Position])))
+                    if (m.Name == method && ps.Length == args.Length && Array.TrueForAll(ps, p => args[p.Position] == null
+                        || p.ParameterType == typeof(object) || p.ParameterType == args[p.Position].GetType()))
                     {
                         return m.Invoke(target, args);
                     }
@@ -81,6 +96,54 @@ namespace ModelsLib.Tests
                 if (f != null) return (T)f.GetValue(target);
             }
             throw new MissingFieldException(target.GetType().Name, name);
+        }
+
+        /// <summary>
+        /// 像用户一样左键单击一个控件（按下、松开、单击）
+        /// </summary>
+        public static void Click(Control control)
+        {
+            var e = new MouseEventArgs(MouseButtons.Left, 1, 3, 3, 0);
+            Call(control, "OnMouseDown", e);
+            Call(control, "OnMouseUp", e);
+            Call(control, "OnMouseClick", e);
+            Pump();
+        }
+
+        /// <summary>
+        /// 打开主面板（在线分类）；local 为 true 时再点本地按钮
+        /// </summary>
+        public static MainForm ShowMainForm(bool local)
+        {
+            SelectItem.SelectedMCSubItem = null;
+            MainForm form = new MainForm();
+            form.Show();
+            Pump();
+            if (local) Click(Field<MainBar>(form, "mainBar").getLocalBtn);
+            return form;
+        }
+
+        /// <summary>
+        /// 运行 action，关掉它弹出的消息框并返回消息文字（Mono 的 MessageBoxForm）
+        /// </summary>
+        public static string MessageOf(Action action)
+        {
+            string text = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name != "MessageBoxForm") continue;
+                    text = Field<string>(f, "msgbox_text");
+                    f.Close();
+                    break;
+                }
+            };
+            timer.Start();
+            action();
+            timer.Dispose();
+            return text;
         }
 
         public static void Pump()

@@ -11,10 +11,9 @@ namespace ModelsLib.Tests
     /// <summary>
     /// 数据库规则：ModelDataBase 与 SQLiteHelper
     /// </summary>
+    [Collection("App")]
     public class DataBaseTests
     {
-        public DataBaseTests() { App.Start(); }
-
         static DataTable Query(string sql, params SQLiteParameter[] ps)
         {
             SQLiteHelper sh = new SQLiteHelper();
@@ -53,8 +52,8 @@ namespace ModelsLib.Tests
             int group = ModelDataBase.AddClass("删组");
             int sub1 = ModelDataBase.AddClass("子一", group);
             int sub2 = ModelDataBase.AddClass("子二", group);
-            ModelDataBase.AddModel(sub1, 1, Model("del1.max", "Saved As Version: 23.00"));
-            ModelDataBase.AddModel(sub2, 1, Model("del2.max", "Saved As Version: 23.00"));
+            ModelDataBase.AddModel(sub1, 1, Model("del1.max", "Saved As Version: 23.00 Vertices: 1 Faces: 1"));
+            ModelDataBase.AddModel(sub2, 1, Model("del2.max", "Saved As Version: 23.00 Vertices: 1 Faces: 1"));
 
             ModelDataBase.DeleteClass(sub2, true);
             Assert.Equal(0, ModelCount(sub2));

@@ -6,10 +6,9 @@ namespace ModelsLib.Tests
     /// <summary>
     /// 模型文件信息与路径规则
     /// </summary>
+    [Collection("App")]
     public class ModelClassTests
     {
-        public ModelClassTests() { App.Start(); }
-
         [Theory]
         [InlineData("Saved As Version: 9.00", 9)]
         [InlineData("Saved As Version: 10.00", 2008)]
@@ -29,6 +28,14 @@ namespace ModelsLib.Tests
             ModelProperties missing = new ModelProperties(path + ".gone");
             Assert.Null(missing.name);
             Assert.Equal(0, missing.version);
+        }
+
+        [Fact]
+        public void Showing_a_file_lists_its_name_path_version_and_counts()
+        {
+            string path = App.MaxFile("bed.max", "Saved As Version: 22.00 Vertices: 80 Faces: 96");
+            Assert.Equal("文件名:bed\r\n路径:" + path + "\r\n版本:22\r\n点:80\r\n面:96",
+                App.MessageOf(() => ModelClass.AddModels(new[] { path })));
         }
 
         [Fact]

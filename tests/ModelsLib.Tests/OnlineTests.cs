@@ -8,10 +8,9 @@ namespace ModelsLib.Tests
     /// <summary>
     /// 在线服务（由替身 stubs/modelhost 回答）
     /// </summary>
+    [Collection("App")]
     public class OnlineTests
     {
-        public OnlineTests() { App.Start(); }
-
         [Fact]
         public void Online_categories_list_each_group_before_its_subcategories()
         {

@@ -9,10 +9,9 @@ namespace ModelsLib.Tests
     /// <summary>
     /// 启动与设置：数据库、资源文件夹
     /// </summary>
+    [Collection("App")]
     public class SettingsTests
     {
-        public SettingsTests() { App.Start(); }
-
         [Fact]
         public void Start_creates_the_database_with_its_tables_and_trigger_and_the_resource_folder()
         {
