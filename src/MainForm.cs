@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
-using System.Windows.Forms;
 using DSkin.Forms;
 using ModelsLib.SyvitroClass;
 using ModelsLib.SyviTroControlsEX;
@@ -82,13 +81,14 @@ namespace ModelsLib
             Dictionary<string, MCItem> items = new Dictionary<string, MCItem>();
             foreach (DataRow row in dt.Rows)
             {
+                string id = row["ID"].ToString();
                 string parentID = row["parent_ID"].ToString();
                 if (parentID == "")
                 {
                     MCItem item = new MCItem();
                     item.ItemName = row["class_name"].ToString();
-                    item.Tag = row["ID"].ToString();
-                    items[item.Tag.ToString()] = item;
+                    item.Tag = id;
+                    items[id] = item;
                     ClassList.Items.Add(item);
                 }
                 else if (items.ContainsKey(parentID))
@@ -96,7 +96,7 @@ namespace ModelsLib
                     MCItem item = items[parentID];
                     MCSubItem sub = new MCSubItem();
                     sub.SubItemName = row["subclass_name"].ToString();
-                    sub.Tag = row["ID"].ToString();
+                    sub.Tag = id;
                     item.Add(sub);
                     // 子分类排在分组及其之前的子分类之后
                     ClassList.Items.Insert(ClassList.Items.IndexOf(item) + item.SubItems.Count, sub);

@@ -100,6 +100,20 @@ namespace ModelsLib.Tests
         }
 
         [Fact]
+        public void Create_methods_make_again_a_missing_table_or_trigger()
+        {
+            ModelDataBase db = new ModelDataBase(StartupSettings.DataPath);
+            SQLiteHelper sh = new SQLiteHelper();
+            sh.strConn = "Data Source=" + StartupSettings.DataPath;
+            sh.ExecuteNonQuery("DROP TABLE last_Table; DROP TABLE options; DROP TRIGGER DelClassMods");
+            db.CreateTable(ModelDataBase.TableType.LastModTable);
+            db.CreateOptionsTable();
+            db.CreateDeleteTrigger();
+            Assert.True(ModelDataBase.DoesTableExist("last_Table") && ModelDataBase.DoesTableExist("options"));
+            Assert.Equal("1", sh.ExecuteScalar("SELECT COUNT(*) FROM sqlite_master WHERE type='trigger' AND name='DelClassMods'").ToString());
+        }
+
+        [Fact]
         public void ExecTransaction_commits_every_statement_with_its_parameters()
         {
             var first = new SqlObject { sqlText = "INSERT INTO options (name, value) VALUES (@n, @v)" };
