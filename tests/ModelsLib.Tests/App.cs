@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using DSkin.Controls;
+using DSkin.DirectUI;
 using Microsoft.Win32;
 using ModelsLib.SyvitroClass;
 using ModelsLib.SyviTroControlsEX;
@@ -33,6 +36,7 @@ namespace ModelsLib.Tests
         public const string Key = @"HKEY_CURRENT_USER\SOFTWARE\SyviTro";
         public static string Temp;
         public static string DataFile => Path.Combine(Application.StartupPath, "Data", "data.db");
+        public static SQLiteHelper Db => new SQLiteHelper { strConn = "Data Source=" + StartupSettings.DataPath };
         static Process host;
         static object saved;
 
@@ -144,6 +148,11 @@ namespace ModelsLib.Tests
             action();
             timer.Dispose();
             return text;
+        }
+
+        public static IEnumerable<DuiBaseControl> Items(DSkinListBox list)
+        {
+            for (int i = 0; i < list.Items.Count; i++) yield return list.Items[i];
         }
 
         public static void Pump()

@@ -17,14 +17,10 @@ namespace ModelsLib.Tests
     public class CategoryTests
     {
         static string[] Names(DSkinListBox list) =>
-            Enumerable.Range(0, list.Items.Count).Select(i => list.Items[i] is MCItem g ? g.ItemName : ((MCSubItem)list.Items[i]).SubItemName).ToArray();
+            App.Items(list).Select(c => c is MCItem g ? g.ItemName : ((MCSubItem)c).SubItemName).ToArray();
 
-        static DataTable Rows(int id)
-        {
-            SQLiteHelper sh = new SQLiteHelper();
-            sh.strConn = "Data Source=" + StartupSettings.DataPath;
-            return sh.ExecuteReader("SELECT * FROM Class_Table WHERE ID = @id OR parent_ID = @id", new SQLiteParameter("@id", id));
-        }
+        static DataTable Rows(int id) =>
+            App.Db.ExecuteReader("SELECT * FROM Class_Table WHERE ID = @id OR parent_ID = @id", new SQLiteParameter("@id", id));
 
         static void MenuClick(Control c, string item)
         {
@@ -103,9 +99,7 @@ namespace ModelsLib.Tests
                 Assert.True(group.IsDisposed && first.IsDisposed);
                 Assert.Equal(-1, list.Items.IndexOf(group));
                 Assert.Equal(0, Rows(id).Rows.Count);
-                SQLiteHelper sh = new SQLiteHelper();
-                sh.strConn = "Data Source=" + StartupSettings.DataPath;
-                Assert.Equal(0, sh.ExecuteReader("SELECT ID FROM models_Table WHERE ClassID = @c", new SQLiteParameter("@c", sub)).Rows.Count);
+                Assert.Equal(0, App.Db.ExecuteReader("SELECT ID FROM models_Table WHERE ClassID = @c", new SQLiteParameter("@c", sub)).Rows.Count);
             }
         }
 

@@ -14,12 +14,7 @@ namespace ModelsLib.Tests
     [Collection("App")]
     public class DataBaseTests
     {
-        static DataTable Query(string sql, params SQLiteParameter[] ps)
-        {
-            SQLiteHelper sh = new SQLiteHelper();
-            sh.strConn = "Data Source=" + StartupSettings.DataPath;
-            return sh.ExecuteReader(sql, ps);
-        }
+        static DataTable Query(string sql, params SQLiteParameter[] ps) => App.Db.ExecuteReader(sql, ps);
 
         static DataRow ClassRow(int id) => Query("SELECT * FROM Class_Table WHERE ID = @id", new SQLiteParameter("@id", id)).Rows[0];
 
@@ -103,8 +98,7 @@ namespace ModelsLib.Tests
         public void Create_methods_make_again_a_missing_table_or_trigger()
         {
             ModelDataBase db = new ModelDataBase(StartupSettings.DataPath);
-            SQLiteHelper sh = new SQLiteHelper();
-            sh.strConn = "Data Source=" + StartupSettings.DataPath;
+            SQLiteHelper sh = App.Db;
             sh.ExecuteNonQuery("DROP TABLE last_Table; DROP TABLE options; DROP TRIGGER DelClassMods");
             db.CreateTable(ModelDataBase.TableType.LastModTable);
             db.CreateOptionsTable();
@@ -121,10 +115,8 @@ namespace ModelsLib.Tests
             first.paramList.Add(new SQLiteParameter("@v", "a"));
             var second = new SqlObject { sqlText = "UPDATE options SET value = @v WHERE name = 'tx1'" };
             second.paramList.Add(new SQLiteParameter("@v", "b"));
-            SQLiteHelper sh = new SQLiteHelper();
-            sh.strConn = "Data Source=" + StartupSettings.DataPath;
 
-            Assert.True(sh.ExecTransaction(new List<SqlObject> { first, second }));
+            Assert.True(App.Db.ExecTransaction(new List<SqlObject> { first, second }));
             Assert.Equal("b", Query("SELECT value FROM options WHERE name = 'tx1'").Rows[0][0]);
         }
 

@@ -32,8 +32,7 @@ namespace ModelsLib.Tests
         /// </summary>
         static MCSubItem[] Open(string id)
         {
-            MCItem item = Enumerable.Range(0, FormClass.GetClassList.Items.Count).Select(i => FormClass.GetClassList.Items[i])
-                .OfType<MCItem>().Single(g => g.Tag.ToString() == id);
+            MCItem item = App.Items(FormClass.GetClassList).OfType<MCItem>().Single(g => g.Tag.ToString() == id);
             App.Click(item);
             return item.SubItems.ToArray();
         }
@@ -54,7 +53,7 @@ namespace ModelsLib.Tests
         }
 
         static string[] Cards(DSkinListBox list) =>
-            Enumerable.Range(0, list.Items.Count).Select(i => (BaseModelControl)list.Items[i]).Select(c => c.name + " " + c.version).ToArray();
+            App.Items(list).Cast<BaseModelControl>().Select(c => c.name + " " + c.version).ToArray();
 
         [Fact]
         public void Imported_models_come_back_with_their_category_and_after_a_restart()

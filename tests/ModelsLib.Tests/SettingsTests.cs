@@ -26,9 +26,7 @@ namespace ModelsLib.Tests
             Assert.True(Directory.Exists(resource));
             foreach (string table in new[] { "Class_Table", "models_Table", "last_Table", "options", "OnlineClassTable" })
                 Assert.True(ModelDataBase.DoesTableExist(table), table);
-            SQLiteHelper sh = new SQLiteHelper();
-            sh.strConn = "Data Source=" + StartupSettings.DataPath;
-            Assert.Equal("1", sh.ExecuteScalar("SELECT COUNT(*) FROM sqlite_master WHERE type='trigger' AND name='DelClassMods'").ToString());
+            Assert.Equal("1", App.Db.ExecuteScalar("SELECT COUNT(*) FROM sqlite_master WHERE type='trigger' AND name='DelClassMods'").ToString());
         }
 
         [Fact]
