@@ -116,12 +116,6 @@ namespace DSkin.DirectUI
 
         public override Rectangle DisplayRectangle { get { return Borders != null ? Borders.Inset(base.DisplayRectangle) : base.DisplayRectangle; } }
 
-        public override string Text
-        {
-            get { return base.Text; }
-            set { base.Text = value; }
-        }
-
         public bool IsSelected
         {
             get { return isSelected; }
