@@ -9,19 +9,9 @@ namespace ModelsLib.SyvitroClass
     /// </summary>
     static class MmdDrop
     {
-        [DllImport("kernel32.dll")]
-        private static extern IntPtr GlobalAlloc(uint uFlags, UIntPtr dwBytes);
-        [DllImport("kernel32.dll")]
-        private static extern IntPtr GlobalLock(IntPtr hMem);
-        [DllImport("kernel32.dll")]
-        private static extern bool GlobalUnlock(IntPtr hMem);
-        [DllImport("kernel32.dll")]
-        private static extern IntPtr GlobalFree(IntPtr hMem);
         [DllImport("user32.dll")]
         private static extern bool PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
 
-        private const uint GMEM_MOVEABLE = 0x0002;
-        private const uint GMEM_ZEROINIT = 0x0040;
         private const uint WM_DROPFILES = 0x0233;
         /// <summary>
         /// DROPFILES 结构的大小：pFiles、pt.x、pt.y、fNC、fWide 各 4 字节
@@ -37,16 +27,17 @@ namespace ModelsLib.SyvitroClass
         {
             // 文件名列表为 Unicode，以两个 \0 结尾
             byte[] names = Encoding.Unicode.GetBytes(file.FullName + "\0\0");
-            IntPtr hGlobal = GlobalAlloc(GMEM_MOVEABLE | GMEM_ZEROINIT, (UIntPtr)(uint)(DropFilesSize + names.Length));
-            IntPtr p = GlobalLock(hGlobal);
-            Marshal.WriteInt32(p, 0, DropFilesSize);  // pFiles：文件名列表的偏移
-            Marshal.WriteInt32(p, 16, 1);             // fWide：文件名为 Unicode
-            Marshal.Copy(names, 0, IntPtr.Add(p, DropFilesSize), names.Length);
-            GlobalUnlock(hGlobal);
+            // 固定内存即有效的 HDROP（Mono 没有 kernel32 的 Global* 函数）
+            IntPtr hGlobal = Marshal.AllocHGlobal(DropFilesSize + names.Length);
+            Marshal.WriteInt32(hGlobal, 0, DropFilesSize);  // pFiles：文件名列表的偏移
+            Marshal.WriteInt64(hGlobal, 4, 0);              // pt
+            Marshal.WriteInt32(hGlobal, 12, 0);             // fNC
+            Marshal.WriteInt32(hGlobal, 16, 1);             // fWide：文件名为 Unicode
+            Marshal.Copy(names, 0, IntPtr.Add(hGlobal, DropFilesSize), names.Length);
             // 投放成功后内存由目标窗体的 DragFinish 释放
             if (!PostMessage(hWnd, WM_DROPFILES, hGlobal, IntPtr.Zero))
             {
-                GlobalFree(hGlobal);
+                Marshal.FreeHGlobal(hGlobal);
             }
         }
     }

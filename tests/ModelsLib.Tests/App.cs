@@ -150,6 +150,18 @@ namespace ModelsLib.Tests
             return text;
         }
 
+        /// <summary>
+        /// 向控件的消息队列投递左键松开（Mono 的 XplatUI.PostMessage），随后的 DoDragDrop 取到它即结束拖动
+        /// </summary>
+        public static void Release(Control control)
+        {
+            Assembly forms = typeof(Form).Assembly;
+            object up = Enum.ToObject(forms.GetType("System.Windows.Forms.Msg"), 0x0202);
+            forms.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null,
+                new[] { typeof(IntPtr), up.GetType(), typeof(IntPtr), typeof(IntPtr) }, null)
+                .Invoke(null, new object[] { control.Handle, up, IntPtr.Zero, IntPtr.Zero });
+        }
+
         public static IEnumerable<DuiBaseControl> Items(DSkinListBox list)
         {
             for (int i = 0; i < list.Items.Count; i++) yield return list.Items[i];

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -110,6 +111,33 @@ namespace ModelsLib.Tests
                 string message = App.MessageOf(() => App.Call(picture, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 60, 70, 0)));
 
                 Assert.Equal(gone + "\r\n未找到此文件!", message);
+            }
+        }
+
+        [Fact]
+        public void Dragging_a_card_whose_file_exists_drops_it_into_3ds_Max_or_says_there_is_none()
+        {
+            string chair = App.MaxFile("drop.max", "Saved As Version: 23.00 Vertices: 1 Faces: 1");
+            string drops = Path.Combine(App.Temp, "drops.txt");
+            string group = Library("投放组");
+            using (MainForm form = App.ShowMainForm(true))
+            {
+                App.Click(Open(group)[0]);
+                Import(form.getModelsLixtBox, chair);
+                DuiPictureBox picture = App.Field<DuiPictureBox>((BaseModelControl)form.getModelsLixtBox.Items[0], "Picture");
+                Func<string> drag = () => App.MessageOf(() =>
+                {
+                    App.Call(picture, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 40, 40, 0));
+                    App.Release(form.getModelsLixtBox);
+                    App.Call(picture, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 60, 70, 0));
+                });
+
+                Environment.SetEnvironmentVariable("MAXSTANDIN_DROPS", drops);
+                try { Assert.Null(drag()); }
+                finally { Environment.SetEnvironmentVariable("MAXSTANDIN_DROPS", null); }
+                Assert.Equal(new[] { chair }, File.ReadAllLines(drops));
+
+                Assert.Equal("文件只能拖放到max内!", drag());
             }
         }
     }
