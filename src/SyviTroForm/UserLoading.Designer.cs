@@ -42,7 +42,7 @@ namespace ModelsLib.SyviTroForm {
             this.User_web.TabIndex = 0;
             this.User_web.TabStop = false;
             this.User_web.Url = new System.Uri("https://graph.qq.com/oauth2.0/authorize?response_type=code&client_id=YOUR_APP_ID&redi" +
-                    "rect_uri=http://www.portal.example/Index/contentQQ&scope=get_user_info&state=/User/dm" +
+                    "rect_uri=https://www.portal.example/Index/contentQQ&scope=get_user_info&state=/User/dm" +
                     "axLogin", System.UriKind.Absolute);
             this.User_web.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.User_web_DocumentCompleted);
             this.User_web.Navigating += new System.Windows.Forms.WebBrowserNavigatingEventHandler(this.User_web_Navigating);

@@ -52,7 +52,7 @@ namespace ModelsLib.SyviTroForm
 
         private void User_web_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            if (e.Url.ToString() == "http://www.portal.example/User/dmaxLogin")
+            if (e.Url.ToString() == "https://www.portal.example/User/dmaxLogin")
             {
                 string str = this.User_web.DocumentText;
                 if (str != "")
