@@ -211,10 +211,12 @@ namespace ModelsLib.SyviTroControlsEX
                     MessageBox.Show(string.Format("{0}\r\n未找到此文件!", file));
                 }
             }
-            // Reset per gesture, so the next press must rebuild the box before a drag can start.
+            // Reset per gesture, so the next press must rebuild the box before a drag can start
+            // and look for the file again.
             _dragOriginBox = Rectangle.Empty;
             IsDown = false;
             IsMove = false;
+            IsExists = true;
         }
 
         /// <summary>

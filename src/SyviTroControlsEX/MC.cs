@@ -145,7 +145,6 @@ namespace ModelsLib.SyviTroControlsEX
             sub.Tag = subid;
             Add(sub);
 
-            ThisLB.Items.Add(sub);
             ThisLB.Items.Insert(ThisLB.Items.IndexOf(this) + 1, sub);
         }
 
@@ -538,6 +537,7 @@ namespace ModelsLib.SyviTroControlsEX
                     }
                 }
             }
+            openfile.Dispose();
         }
 
 

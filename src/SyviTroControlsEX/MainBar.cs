@@ -93,8 +93,10 @@ namespace ModelsLib.SyviTroControlsEX
 
         private void SettingButton_MouseClick(object sender, DuiMouseEventArgs e)
         {
-            SettingsForm f = new SettingsForm();
-            f.ShowDialog();
+            using (SettingsForm f = new SettingsForm())
+            {
+                f.ShowDialog();
+            }
         }
 
         /// <summary>

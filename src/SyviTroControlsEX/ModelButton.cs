@@ -84,7 +84,7 @@ namespace ModelsLib.SyviTroControlsEX
         /// <summary>
         /// 设置/获取 展示图_地址
         /// </summary>
-        public string ModelPicture { get => modPicBox.Tag.ToString(); set => modPicBox.Tag = value; }
+        public string ModelPicture { get => modPicBox.Tag?.ToString(); set => modPicBox.Tag = value; }
         /// <summary>
         /// 指示此控件是否显示为正在下载
         /// </summary>
@@ -154,16 +154,18 @@ namespace ModelsLib.SyviTroControlsEX
             {
                 System.Net.WebClient wc = new System.Net.WebClient();
                 byte[] buffer = wc.DownloadData(url);
-                using (System.IO.MemoryStream ms = new System.IO.MemoryStream(buffer))
+                // The stream stays open for as long as the image lives, as Image.FromStream needs.
+                System.IO.MemoryStream ms = new System.IO.MemoryStream(buffer);
+                Image image = Image.FromStream(ms);
+                // The picture is set on the thread that owns the card, also when the image was
+                // fetched on a worker thread. Clearing it first forces the picture box to redraw
+                // even when the new image matches the old reference.
+                MethodInvoker show = () =>
                 {
-                    // The image is used after the stream is disposed. This works here because the
-                    // byte buffer stays in memory.
-                    Image image = Image.FromStream(ms);
-                    // Clearing the picture first forces the picture box to redraw even when the
-                    // new image matches the old reference.
                     modPicBox.Image = null;
                     modPicBox.Image = image;
-                }
+                };
+                if (InvokeRequired) Invoke(show); else show();
             }
             catch { }
         }

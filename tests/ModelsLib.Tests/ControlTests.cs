@@ -60,6 +60,27 @@ namespace ModelsLib.Tests
                 Assert.Equal(new object[] { "沙发", "2021", "7", true, button.GetModPicBox.Image },
                     new object[] { copy.ModelName, copy.ModelVersion, copy.ModelID, copy.IsDownloaded, copy.GetModPicBox.Image });
             }
+
+            // 有图片地址的卡片载入时在后台取图，图片在界面线程上换上
+            Assert.Null(new ModelButton().ModelPicture);
+            Control.CheckForIllegalCrossThreadCalls = true;
+            ModelButton card = new ModelButton { ModelPicture = Picture() };
+            try
+            {
+                using (Host(card))
+                {
+                    for (int i = 0; i < 50 && card.GetModPicBox.Image?.Size != new Size(12, 9); i++)
+                    {
+                        System.Threading.Thread.Sleep(50);
+                        App.Pump();
+                    }
+                    Assert.Equal(new Size(12, 9), card.GetModPicBox.Image?.Size);
+                }
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
         }
 
         [Fact]
