@@ -61,7 +61,8 @@ namespace ModelsLib
                 BaseModelControl model = new BaseModelControl();
                 model.id = row["ID"].ToString();
                 model.name = row["Name"].ToString();
-                model.file = row["Path"].ToString();
+                // 路径按添加时的基准（资源文件夹下的 models）还原为绝对路径
+                model.file = ModelClass.ConvertToAbsolutePath(row["Path"].ToString(), StartupSettings.ResourcePath + @"\models");
                 // 版本为空时保留“未知版本”
                 if (row["Version"].ToString() != "")
                 {

@@ -20,11 +20,9 @@ namespace ModelsLib.SyvitroClass
             using (WebClient wb = new WebClient())//利用WebClient去请求图片
             {
                 byte[] bt = wb.DownloadData(url);
-                using (MemoryStream stream = new MemoryStream(bt))
-                {
-                    Image img = Image.FromStream(stream);
-                    return img;
-                }
+                MemoryStream stream = new MemoryStream(bt);//图像在用时流不能关闭
+                Image img = Image.FromStream(stream);
+                return img;
             }
         } 
         #endregion

@@ -70,6 +70,10 @@ namespace ModelsLib.SyvitroClass
 
                     Lstr.Add(mc[0].Groups[1].Value);
                 }
+                else
+                {
+                    Lstr.Add("");//没有的项留空，版本、点、面各在原位
+                }
             }
             return Lstr;
         }
@@ -84,10 +88,12 @@ namespace ModelsLib.SyvitroClass
             {
 
                 string name = Path.GetFileNameWithoutExtension(File);
-                RootStorage cf = RootStorage.OpenRead(File);
-                CfbStream stream = cf.OpenStream("\x0005DocumentSummaryInformation");
-                byte[] bFilePart = new BinaryReader(stream).ReadBytes((int)stream.Length);
-                cf.Dispose();
+                byte[] bFilePart;
+                using (RootStorage cf = RootStorage.OpenRead(File))
+                {
+                    CfbStream stream = cf.OpenStream("\x0005DocumentSummaryInformation");
+                    bFilePart = new BinaryReader(stream).ReadBytes((int)stream.Length);
+                }
 
                 string Hex = ByteToString(bFilePart);
 
@@ -129,7 +135,7 @@ namespace ModelsLib.SyvitroClass
             {
                 dirChar = "/";
             }
-            if (!tmpPath.EndsWith(dirChar))
+            if (paths.Length > 1 && !tmpPath.EndsWith(dirChar))
             {
                 tmpPath += dirChar;
             }
@@ -177,7 +183,7 @@ namespace ModelsLib.SyvitroClass
             {
                 for (var i = 0; i < rt.Count; i++)
                 {
-                    if (rt[i] == ap[0])
+                    if (ap.Count > 0 && rt[i] == ap[0])
                     {
                         ap.RemoveAt(0);
                     }
@@ -197,7 +203,7 @@ namespace ModelsLib.SyvitroClass
             {
                 return absolutePath;
             }
-            return @".\" + Combine(ap.ToArray());
+            return ap.Count == 0 ? "." : @".\" + Combine(ap.ToArray());
         }
 
         /// <summary>
@@ -337,10 +343,12 @@ namespace ModelsLib.SyvitroClass
                 this.path = filePath;
 
 
-                RootStorage cf = RootStorage.OpenRead(filePath);
-                CfbStream stream = cf.OpenStream("\x0005DocumentSummaryInformation");
-                byte[] bFilePart = new BinaryReader(stream).ReadBytes((int)stream.Length);
-                cf.Dispose();
+                byte[] bFilePart;
+                using (RootStorage cf = RootStorage.OpenRead(filePath))
+                {
+                    CfbStream stream = cf.OpenStream("\x0005DocumentSummaryInformation");
+                    bFilePart = new BinaryReader(stream).ReadBytes((int)stream.Length);
+                }
                 string Hex = ByteToString(bFilePart);
                 List<string> list = GetRegexStr(HexToStr(Hex));
                 if (list.Count > 0)
@@ -444,6 +452,10 @@ namespace ModelsLib.SyvitroClass
                 {
                     MatchCollection mc = rex.Matches(reString);
                     Lstr.Add(mc[0].Groups[1].Value);
+                }
+                else
+                {
+                    Lstr.Add("0");//没有的项记为0（未知），版本、点、面各在原位
                 }
             }
             return Lstr;

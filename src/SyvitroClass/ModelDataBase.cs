@@ -236,7 +236,7 @@ namespace ModelsLib.SyvitroClass
         /// <param name="modFile">模型文件</param>
         public static int AddModel(int classID,int type, ModelProperties modFile)
         {
-            var projectPath = @"C:\Users\Administrator\Desktop\4.1";
+            var projectPath = StartupSettings.ResourcePath;
             // 模型参数
             string strSql = "INSERT OR IGNORE INTO models_Table (ClassID,type,name,path,picture,thumb,version,verts,polys,filesize,hash) values (";
             // Paths are stored relative to the models folder under projectPath, and thumbs

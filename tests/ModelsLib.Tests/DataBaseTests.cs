@@ -81,6 +81,20 @@ namespace ModelsLib.Tests
             Assert.Equal("新'名", Query("SELECT Name FROM models_Table WHERE ID = @id", new SQLiteParameter("@id", id)).Rows[0][0]);
             Assert.Equal(1, ModelDataBase.DeleteModel(id.ToString()));
             Assert.Equal(0, ModelDataBase.DeleteModel(id.ToString()));
+
+            string resource = StartupSettings.ResourcePath;
+            StartupSettings.ResourcePath = @"C:\Users\me\模型库";
+            try
+            {
+                ModelProperties inLibrary = Model("lib.max", "Saved As Version: 23.00 Vertices: 8 Faces: 6");
+                inLibrary.path = @"C:\Users\me\模型库\models\lib.max";
+                int libID = ModelDataBase.AddModel(sub, 1, inLibrary);
+                Assert.Equal(@".\lib.max", Query("SELECT Path FROM models_Table WHERE ID = @id", new SQLiteParameter("@id", libID)).Rows[0][0]);
+            }
+            finally
+            {
+                StartupSettings.ResourcePath = resource;
+            }
         }
 
         [Fact]

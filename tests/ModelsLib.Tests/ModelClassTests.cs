@@ -36,6 +36,9 @@ namespace ModelsLib.Tests
             string path = App.MaxFile("bed.max", "Saved As Version: 22.00 Vertices: 80 Faces: 96");
             Assert.Equal("文件名:bed\r\n路径:" + path + "\r\n版本:22\r\n点:80\r\n面:96",
                 App.MessageOf(() => ModelClass.AddModels(new[] { path })));
+            string lamp = App.MaxFile("lamp.max", "Saved As Version: 22.00 Vertices: 80");
+            Assert.Equal("文件名:lamp\r\n路径:" + lamp + "\r\n版本:22\r\n点:80\r\n面:",
+                App.MessageOf(() => ModelClass.AddModels(new[] { lamp })));
         }
 
         [Fact]
@@ -51,6 +54,7 @@ namespace ModelsLib.Tests
             string relative = ModelClass.ConvertToRelativePath(@"C:\Users\me\a.max", @"C:\Users\Administrator\Desktop");
             Assert.Equal(@"..\..\me\a.max", relative);
             Assert.Equal(@"D:\x\a.max", ModelClass.ConvertToRelativePath(@"D:\x\a.max", @"C:\Users"));
+            Assert.Equal(System.IO.Path.Combine("lib", "a.max"), ModelClass.ConvertToAbsolutePath(@".\a.max", "lib"));
         }
 
         [Fact]
