@@ -40,7 +40,7 @@ namespace ModelsLib
         /// <summary>
         /// 模型列表，未选择分类时为 null
         /// </summary>
-        public DSkin.Controls.DSkinListBox getModelsLixtBox
+        public DSkin.Controls.DSkinListBox getModelsListBox
         {
             get { return SelectItem.SelectedMCSubItem == null ? null : ModelsList; }
         }

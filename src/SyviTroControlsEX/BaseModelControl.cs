@@ -239,19 +239,19 @@ namespace ModelsLib.SyviTroControlsEX
                 // the Parent access throws.
                 DSkin.Controls.DSkinListBox list = (DSkin.Controls.DSkinListBox)this.HostControl;
 
-                string[] strArray = new string[] { @file };
+                string[] files = new string[] { @file };
 
                 // The dragged path is also left on the Tag of the list's parent.
                 list.Parent.Tag = @file;
 
-                if (strArray != null)
+                if (files != null)
                 {
-                    IDataObject dataObject2 = new DataObject(DataFormats.FileDrop, strArray);
-                    dataObject2.SetData(System.Windows.Forms.DataFormats.FileDrop, strArray);
-                    if (File.Exists(strArray[0]))
+                    IDataObject dataObject = new DataObject(DataFormats.FileDrop, files);
+                    dataObject.SetData(System.Windows.Forms.DataFormats.FileDrop, files);
+                    if (File.Exists(files[0]))
                     {
-                        strArray[0] = string.Empty;
-                        list.DoDragDrop(dataObject2, DragDropEffects.None);
+                        files[0] = string.Empty;
+                        list.DoDragDrop(dataObject, DragDropEffects.None);
                         // After DoDragDrop returns, the file is passed to the window from
                         // MaxForm.GetMaxHwnd. A zero handle means none was found, and the user
                         // gets a message instead.

@@ -500,7 +500,7 @@ namespace ModelsLib.SyviTroControlsEX
 
             if (openfile.ShowDialog() == DialogResult.OK)
             {
-                DSkinListBox listBox = FormClass.GetForm.getModelsLixtBox;
+                DSkinListBox listBox = FormClass.GetForm.getModelsListBox;
 
                 foreach (string fileName in openfile.FileNames)
                 {

@@ -174,7 +174,7 @@ namespace ModelsLib.SyviTroControlsEX
 
         }
         private delegate void LoadImage(string img);
-        private void duiPictureBox1_MouseEnter(object sender, MouseEventArgs e)
+        private void modPicBox_MouseEnter(object sender, MouseEventArgs e)
         {
             // The download button is offered only while the model is neither downloaded nor
             // downloading.
@@ -183,7 +183,7 @@ namespace ModelsLib.SyviTroControlsEX
                 downBtn.Visible = true;
             }
         }
-        private void duiPictureBox1_MouseLeave(object sender, EventArgs e)
+        private void modPicBox_MouseLeave(object sender, EventArgs e)
         {
             if (!downloaded || !downloading)
             {
@@ -348,8 +348,8 @@ namespace ModelsLib.SyviTroControlsEX
             this.modPicBox.Name = "modPicBox";
             this.modPicBox.Size = new System.Drawing.Size(130, 130);
             this.modPicBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.modPicBox.MouseEnter += new System.EventHandler<System.Windows.Forms.MouseEventArgs>(this.duiPictureBox1_MouseEnter);
-            this.modPicBox.MouseLeave += new System.EventHandler(this.duiPictureBox1_MouseLeave);
+            this.modPicBox.MouseEnter += new System.EventHandler<System.Windows.Forms.MouseEventArgs>(this.modPicBox_MouseEnter);
+            this.modPicBox.MouseLeave += new System.EventHandler(this.modPicBox_MouseLeave);
             // 
             // ModVersion
             // 

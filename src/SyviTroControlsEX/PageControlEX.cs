@@ -53,7 +53,7 @@ namespace ModelsLib.SyviTroControlsEX
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void duiTextBox1_KeyPress(object sender, KeyPressEventArgs e)
+        private void txt_jump_KeyPress(object sender, KeyPressEventArgs e)
         {
             //防止输入的不是正数时，程序死机或出错。
             if (!char.IsNumber(e.KeyChar) && (int)e.KeyChar != 8) //在ASCII码表中，8--对应的是BackSpace 即退格键
@@ -68,7 +68,7 @@ namespace ModelsLib.SyviTroControlsEX
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void duiTextBox1_KeyDown(object sender, KeyEventArgs e)
+        private void txt_jump_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
@@ -208,8 +208,8 @@ namespace ModelsLib.SyviTroControlsEX
             this.txt_jump.Size = new System.Drawing.Size(77, 22);
             this.txt_jump.Text = "1";
             this.txt_jump.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.txt_jump.KeyDown += new System.EventHandler<System.Windows.Forms.KeyEventArgs>(this.duiTextBox1_KeyDown);
-            this.txt_jump.KeyPress += new System.EventHandler<System.Windows.Forms.KeyPressEventArgs>(this.duiTextBox1_KeyPress);
+            this.txt_jump.KeyDown += new System.EventHandler<System.Windows.Forms.KeyEventArgs>(this.txt_jump_KeyDown);
+            this.txt_jump.KeyPress += new System.EventHandler<System.Windows.Forms.KeyPressEventArgs>(this.txt_jump_KeyPress);
             // 
             // btn_go
             // 

@@ -10,7 +10,7 @@ namespace ModelsLib.SyviTroControlsEX
 {
     public class SearchBar : DuiBaseControl
     {
-        private DuiTextBox SearchtttBox;
+        private DuiTextBox SearchTextBox;
         private DuiIcon duiIcon1;
         private DuiIcon duiIcon2;
         private DuiBaseControl SearchBox;
@@ -57,34 +57,34 @@ namespace ModelsLib.SyviTroControlsEX
 
         #region UI
         /// <summary>
-        /// SearchBox has the same bounds as SearchtttBox, 100x20 at (10,6), so the two overlap.
+        /// SearchBox has the same bounds as SearchTextBox, 100x20 at (10,6), so the two overlap.
         /// </summary>
         private void InitializeComponent()
         {
-            this.SearchtttBox = new DSkin.DirectUI.DuiTextBox();
+            this.SearchTextBox = new DSkin.DirectUI.DuiTextBox();
             this.duiIcon1 = new DSkin.DirectUI.DuiIcon();
             this.duiIcon2 = new DSkin.DirectUI.DuiIcon();
             this.SearchBox = new DSkin.DirectUI.DuiBaseControl();
-            SearchtttBox.SuspendLayout();
+            SearchTextBox.SuspendLayout();
             // 
-            // SearchtttBox
+            // SearchTextBox
             // 
-            this.SearchtttBox.AutoSize = false;
-            this.SearchtttBox.BackColor = System.Drawing.Color.Gainsboro;
-            this.SearchtttBox.Borders.AllColor = System.Drawing.Color.DarkGray;
-            this.SearchtttBox.Borders.BottomColor = System.Drawing.Color.DarkGray;
-            this.SearchtttBox.Borders.LeftColor = System.Drawing.Color.DarkGray;
-            this.SearchtttBox.Borders.RightColor = System.Drawing.Color.DarkGray;
-            this.SearchtttBox.Borders.TopColor = System.Drawing.Color.DarkGray;
-            this.SearchtttBox.Controls.AddRange(new DSkin.DirectUI.DuiBaseControl[] {
-            SearchtttBox.InnerScrollBar,
+            this.SearchTextBox.AutoSize = false;
+            this.SearchTextBox.BackColor = System.Drawing.Color.Gainsboro;
+            this.SearchTextBox.Borders.AllColor = System.Drawing.Color.DarkGray;
+            this.SearchTextBox.Borders.BottomColor = System.Drawing.Color.DarkGray;
+            this.SearchTextBox.Borders.LeftColor = System.Drawing.Color.DarkGray;
+            this.SearchTextBox.Borders.RightColor = System.Drawing.Color.DarkGray;
+            this.SearchTextBox.Borders.TopColor = System.Drawing.Color.DarkGray;
+            this.SearchTextBox.Controls.AddRange(new DSkin.DirectUI.DuiBaseControl[] {
+            SearchTextBox.InnerScrollBar,
             this.duiIcon1});
-            this.SearchtttBox.Cursor = System.Windows.Forms.Cursors.IBeam;
-            this.SearchtttBox.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.SearchtttBox.Location = new System.Drawing.Point(10, 6);
-            this.SearchtttBox.MaxLength = 20;
-            this.SearchtttBox.Name = "SearchtttBox";
-            this.SearchtttBox.Size = new System.Drawing.Size(100, 20);
+            this.SearchTextBox.Cursor = System.Windows.Forms.Cursors.IBeam;
+            this.SearchTextBox.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.SearchTextBox.Location = new System.Drawing.Point(10, 6);
+            this.SearchTextBox.MaxLength = 20;
+            this.SearchTextBox.Name = "SearchTextBox";
+            this.SearchTextBox.Size = new System.Drawing.Size(100, 20);
             // 
             // duiIcon1
             // 
@@ -123,11 +123,11 @@ namespace ModelsLib.SyviTroControlsEX
             // 
             this.BackColor = System.Drawing.Color.Turquoise;
             this.Controls.AddRange(new DSkin.DirectUI.DuiBaseControl[] {
-            SearchtttBox,
+            SearchTextBox,
             this.duiIcon2,
             this.SearchBox});
             this.Size = new System.Drawing.Size(150, 30);
-            SearchtttBox.ResumeLayout();
+            SearchTextBox.ResumeLayout();
         }
         #endregion
     }

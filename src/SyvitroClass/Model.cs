@@ -274,10 +274,10 @@ namespace ModelsLib.SyvitroClass
         /// <summary>
         /// 设置模型缩略图保存文件夹（文件夹中文件个数控制在100以内）
         /// </summary>
-        static string CreatPath(string DirPaht, int DirCount)
+        static string CreatPath(string DirPath, int DirCount)
         {
             string strPath = "";
-            string tempPath = Path.Combine(DirPaht, DirCount.ToString());//创建一个基于前面文件路径字符串
+            string tempPath = Path.Combine(DirPath, DirCount.ToString());//创建一个基于前面文件路径字符串
             if (!Directory.Exists(tempPath))//判断是否存在该文件夹，不存在则创建
             {
                 Directory.CreateDirectory(tempPath);
@@ -286,7 +286,7 @@ namespace ModelsLib.SyvitroClass
             while (!(fileCount < 100))
             {
                 DirCount += 1;
-                tempPath = Path.Combine(DirPaht, DirCount.ToString());
+                tempPath = Path.Combine(DirPath, DirCount.ToString());
                 if (!Directory.Exists(tempPath))
                 {
                     Directory.CreateDirectory(tempPath);
@@ -302,10 +302,10 @@ namespace ModelsLib.SyvitroClass
         /// <summary>
         /// 设置模型缩略图保存文件夹（文件夹中文件个数控制在100以内）
         /// </summary>
-        static string CreatPath(string DirPaht, int DirCount, string Type)
+        static string CreatPath(string DirPath, int DirCount, string Type)
         {
             string strPath = "";
-            string tempPath = Path.Combine(DirPaht, DirCount.ToString());//创建一个基于前面文件路径字符串
+            string tempPath = Path.Combine(DirPath, DirCount.ToString());//创建一个基于前面文件路径字符串
             if (!Directory.Exists(tempPath))//判断是否存在该文件夹，不存在则创建
             {
                 Directory.CreateDirectory(tempPath);
@@ -314,7 +314,7 @@ namespace ModelsLib.SyvitroClass
             while (!(fileCount < 100))
             {
                 DirCount += 1;
-                tempPath = Path.Combine(DirPaht, DirCount.ToString());
+                tempPath = Path.Combine(DirPath, DirCount.ToString());
                 if (!Directory.Exists(tempPath))
                 {
                     Directory.CreateDirectory(tempPath);

@@ -31,9 +31,9 @@ namespace ModelsLib.SyvitroClass
                 var nc = new NameValueCollection();
                 nc.Add("version_num", version);
 
-                var respone = wc.UploadValues(_updateUrl, "POST", nc);
+                var response = wc.UploadValues(_updateUrl, "POST", nc);
 
-                JObject obj = JObject.Parse(System.Text.Encoding.Default.GetString(respone));
+                JObject obj = JObject.Parse(System.Text.Encoding.Default.GetString(response));
 
                 if (obj.GetValue("status").ToString() == "1")
                 {

@@ -119,8 +119,8 @@ namespace ModelsLib.SyvitroClass
             {
                 PostUrl p = GetPostType(PostType.ModelClass);
                 var address = new Uri(p.Url);
-                var respone = wc.UploadValues(p.Url, "POST", Header(p.TransID));
-                string responseStr = System.Text.Encoding.Default.GetString(respone);
+                var response = wc.UploadValues(p.Url, "POST", Header(p.TransID));
+                string responseStr = System.Text.Encoding.Default.GetString(response);
                 JObject o = JObject.Parse(responseStr);//创建JObject 3(对应JSON中的数据格式)
                 JArray jary = (JArray)o.GetValue("data");//得到数据
 

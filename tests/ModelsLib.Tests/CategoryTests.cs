@@ -114,19 +114,19 @@ namespace ModelsLib.Tests
                 App.Click(group);
                 MCSubItem first = group.SubItems[0], second = group.SubItems[1];
                 Assert.Equal("新分类", first.SubItemName);
-                Assert.Null(form.getModelsLixtBox);
+                Assert.Null(form.getModelsListBox);
 
                 App.Click(first);
                 Assert.True(first.IsSelected);
                 Assert.Same(first, SelectItem.SelectedMCSubItem);
-                Assert.Equal(first.Tag.ToString(), form.getModelsLixtBox.Tag);
+                Assert.Equal(first.Tag.ToString(), form.getModelsListBox.Tag);
 
                 Rename(second, "ReNameSubItem", "椅'子");
                 App.Click(second);
                 Assert.False(first.IsSelected);
                 Assert.True(second.IsSelected);
                 Assert.Equal("椅'子", form.SelectName);
-                Assert.Equal(second.Tag.ToString(), form.getModelsLixtBox.Tag);
+                Assert.Equal(second.Tag.ToString(), form.getModelsListBox.Tag);
                 Assert.Equal("椅'子", Rows(int.Parse(second.Tag.ToString())).Rows[0]["subclass_name"]);
 
                 MenuClick(first, "DeleteSubItem");

@@ -66,7 +66,7 @@ namespace ModelsLib.Tests
             {
                 MCSubItem[] subs = Open(group);
                 App.Click(subs[0]);
-                DSkinListBox list = form.getModelsLixtBox;
+                DSkinListBox list = form.getModelsListBox;
                 Assert.NotEqual(0, Import(list, chair));
                 Assert.NotEqual(0, Import(list, table));
                 Assert.Equal(0, Import(list, chair));
@@ -87,9 +87,9 @@ namespace ModelsLib.Tests
             using (MainForm form = App.ShowMainForm(true))
             {
                 App.Click(Open(other)[0]);
-                Assert.Empty(Cards(form.getModelsLixtBox));
+                Assert.Empty(Cards(form.getModelsListBox));
                 App.Click(Open(group)[0]);
-                Assert.Equal(new[] { "chair 2021", "table 2021" }, Cards(form.getModelsLixtBox));
+                Assert.Equal(new[] { "chair 2021", "table 2021" }, Cards(form.getModelsListBox));
             }
         }
 
@@ -101,9 +101,9 @@ namespace ModelsLib.Tests
             using (MainForm form = App.ShowMainForm(true))
             {
                 App.Click(Open(group)[0]);
-                Import(form.getModelsLixtBox, gone);
+                Import(form.getModelsListBox, gone);
                 File.Delete(gone);
-                BaseModelControl card = (BaseModelControl)form.getModelsLixtBox.Items[0];
+                BaseModelControl card = (BaseModelControl)form.getModelsListBox.Items[0];
                 DuiPictureBox picture = App.Field<DuiPictureBox>(card, "Picture");
 
                 App.Call(picture, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 40, 40, 0));
@@ -123,12 +123,12 @@ namespace ModelsLib.Tests
             using (MainForm form = App.ShowMainForm(true))
             {
                 App.Click(Open(group)[0]);
-                Import(form.getModelsLixtBox, chair);
-                DuiPictureBox picture = App.Field<DuiPictureBox>((BaseModelControl)form.getModelsLixtBox.Items[0], "Picture");
+                Import(form.getModelsListBox, chair);
+                DuiPictureBox picture = App.Field<DuiPictureBox>((BaseModelControl)form.getModelsListBox.Items[0], "Picture");
                 Func<string> drag = () => App.MessageOf(() =>
                 {
                     App.Call(picture, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 40, 40, 0));
-                    App.Release(form.getModelsLixtBox);
+                    App.Release(form.getModelsListBox);
                     App.Call(picture, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 60, 70, 0));
                 });
 
