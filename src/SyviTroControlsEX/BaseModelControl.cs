@@ -239,10 +239,10 @@ namespace ModelsLib.SyviTroControlsEX
                 // the Parent access throws.
                 DSkin.Controls.DSkinListBox list = (DSkin.Controls.DSkinListBox)this.HostControl;
 
-                string[] files = new string[] { @file };
+                string[] files = new string[] { file };
 
                 // The dragged path is also left on the Tag of the list's parent.
-                list.Parent.Tag = @file;
+                list.Parent.Tag = file;
 
                 if (files != null)
                 {
@@ -258,8 +258,7 @@ namespace ModelsLib.SyviTroControlsEX
                         IntPtr MaxHwnd = MaxForm.GetMaxHwnd();
                         if(MaxHwnd != IntPtr.Zero)
                         {
-                            MmdDropFile drop = new MmdDropFile(file);
-                            MmdDrop.DropFile(MaxHwnd, drop);
+                            MmdDrop.DropFile(MaxHwnd, new MmdDropFile(file));
                         }
                         else
                         {

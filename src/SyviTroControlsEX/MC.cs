@@ -532,7 +532,7 @@ namespace ModelsLib.SyviTroControlsEX
                         {
                             // This message is shown once for every selected .max file while no
                             // model list is available.
-                            MessageBox.Show(String.Format("请先选择分类在添加模型!"));
+                            MessageBox.Show("请先选择分类在添加模型!");
                         }
                     }
                 }

@@ -62,7 +62,6 @@ namespace ModelsLib.SyviTroForm
                     // skipped.
                     if (jo.GetValue("status").ToString() == "1")
                     {
-                        JObject jobj = jo.GetValue("data") as JObject;
                         IsLogined = true;
                         this.Hide();
                         this.Dispose();

@@ -21,8 +21,7 @@ namespace ModelsLib.SyvitroClass
             {
                 byte[] bt = wb.DownloadData(url);
                 MemoryStream stream = new MemoryStream(bt);//图像在用时流不能关闭
-                Image img = Image.FromStream(stream);
-                return img;
+                return Image.FromStream(stream);
             }
         } 
         #endregion

@@ -32,8 +32,7 @@ namespace ModelsLib.SyvitroClass
         {
             Point pt;
             GetCursorPos(out pt);
-            IntPtr y = WindowFromPoint(pt);
-            return y;//句柄
+            return WindowFromPoint(pt);//句柄
         }
 
         #endregion

@@ -278,7 +278,7 @@ namespace ModelsLib.SyvitroClass
             sh.strConn = string.Format(@"Data Source={0}", StartupSettings.DataPath);
             // ExecuteNonQuery returns the number of rows affected, so 0 means no model had that
             // ID.
-            return int.Parse(sh.ExecuteNonQuery(strSql).ToString());
+            return sh.ExecuteNonQuery(strSql);
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace ModelsLib.SyvitroClass
             string strSql = "UPDATE models_Table SET name='" + EscapeSql(newName) + "' WHERE ID='" + EscapeSql(modelID) + "'";
             SQLiteHelper sh = new SQLiteHelper();
             sh.strConn = string.Format(@"Data Source={0}", StartupSettings.DataPath);
-            return int.Parse(sh.ExecuteNonQuery(strSql).ToString());
+            return sh.ExecuteNonQuery(strSql);
         }
 
         #endregion

@@ -118,7 +118,6 @@ namespace ModelsLib.SyvitroClass
             using (var wc = new WebClient())
             {
                 PostUrl p = GetPostType(PostType.ModelClass);
-                var address = new Uri(p.Url);
                 var response = wc.UploadValues(p.Url, "POST", Header(p.TransID));
                 string responseStr = System.Text.Encoding.Default.GetString(response);
                 JObject o = JObject.Parse(responseStr);//创建JObject 3(对应JSON中的数据格式)

@@ -13,18 +13,18 @@ namespace ModelsLib.SyvitroClass
         {
             Token = GetMacAddress();
             //创建数据库文件（本地模型信息存放）
-            string DataDirPath = Path.Combine(Application.StartupPath.ToString(), "Data");
+            string DataDirPath = Path.Combine(Application.StartupPath, "Data");
             ResourcePath = RegistryHelper.GetRegistryValue(WRegisterRootKeyType.HKEY_CURRENT_USER, @"SOFTWARE\SyviTro", "resourcePath");
             if (!Directory.Exists(DataDirPath))
             {
                 Directory.CreateDirectory(DataDirPath);
             }
-            if (!System.IO.Directory.Exists(ResourcePath))
+            if (!Directory.Exists(ResourcePath))
             {
-                System.IO.Directory.CreateDirectory(ResourcePath);
+                Directory.CreateDirectory(ResourcePath);
             }
             DataPath = Path.Combine(DataDirPath, "data.db");
-            ModelDataBase data = new ModelDataBase(DataPath);
+            new ModelDataBase(DataPath);
         }
 
         string GetMacAddress()
@@ -37,22 +37,17 @@ namespace ModelsLib.SyvitroClass
                 ManagementObjectCollection moc = mc.GetInstances();
                 foreach (ManagementObject mo in moc)
                 {
-                    if ((bool)mo["IPEnabled"] == true)
+                    if ((bool)mo["IPEnabled"])
                     {
                         mac = mo["MacAddress"].ToString();
                         break;
                     }
                 }
-                moc = null;
-                mc = null;
                 return mac;
             }
             catch
             {
                 return "unknow";
-            }
-            finally
-            { 
             }
         }
 
