@@ -56,7 +56,7 @@ namespace ModelsLib.SyviTroControlsEX
         private void txt_jump_KeyPress(object sender, KeyPressEventArgs e)
         {
             //防止输入的不是正数时，程序死机或出错。
-            if (!char.IsNumber(e.KeyChar) && (int)e.KeyChar != 8) //在ASCII码表中，8--对应的是BackSpace 即退格键
+            if (!char.IsNumber(e.KeyChar) && e.KeyChar != (char)Keys.Back) //退格键
             {
                 // Every key but a digit or backspace is dropped, and with MaxLength 4 typed input
                 // stays at four digits at most.

@@ -58,7 +58,7 @@ namespace ModelsLib.SyvitroClass
         {
             //获取时间戳以秒为单位
             DateTime dtStart = new DateTime(1970, 1, 1);
-            long lTime = (DateTime.UtcNow.Ticks - dtStart.Ticks) / 10000000;
+            long lTime = (DateTime.UtcNow.Ticks - dtStart.Ticks) / TimeSpan.TicksPerSecond;
             return lTime.ToString();
         }
         #endregion

@@ -34,8 +34,8 @@ namespace JalroRo.SyviTroControls
             else
                 FeedbackPOST.Enabled = false;
 
-            // The counter reads 255 minus the current length, e.g. 40 typed characters show 215.
-            TextBoxNum.Text = "剩余字符：" + (255 - FeedbackTextBox.Text.Count());
+            // The counter reads MaxLength minus the current length: 40 typed characters show 215.
+            TextBoxNum.Text = "剩余字符：" + (FeedbackTextBox.MaxLength - FeedbackTextBox.Text.Count());
         }
 
         /// <summary>
